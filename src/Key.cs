@@ -1,0 +1,2 @@
+[System.Serializable]
+  public enum Key{next , back }

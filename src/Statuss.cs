@@ -1,0 +1,4 @@
+using System;
+
+[System.Serializable]
+public enum Statuss{Play_quick_match , Play_Status, Play_Tmatch, Play_Qmatch , Back, New_tounament}

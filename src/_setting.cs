@@ -1,0 +1,4 @@
+using System;
+
+[System.Serializable]
+ public enum _setting { Times, Mode, Speaker }
