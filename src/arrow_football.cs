@@ -8,28 +8,6 @@
  */
 using UnityEngine;
 
-public enum atn_oplayermation
-{
-	oplayer_in,
-	oplayer_out,
-	oddefault
-}
-
-public enum atn_playermation
-{
-	player_in,
-	player_out,
-	ddefault
-}
-
-public enum Arrow_
-{
-	next_player,
-	back_player,
-	next_oplayer,
-	back_oplayer
-}
-
 [System.Serializable]
 public class arrow_football : MonoBehaviour {
 	

@@ -6,16 +6,6 @@
  */
 using UnityEngine;
 
-public enum _setting {
-	Times,
-	Mode,
-	Speaker
-	}
-
-public enum Key
-	{next,
-	back}
-
 [System.Serializable]
 public class arrow_setting : MonoBehaviour {
 	
