@@ -9,8 +9,8 @@ namespace UnityEngine
 {
 	public static class Loop
 	{
-		/// <summary>Seconds of one frame before Time.timeScale.</summary>
-		public const float frameTime = 1 / 30f;
+		/// <summary>Seconds of one frame before Time.timeScale; a power of two, so that time adds up exactly.</summary>
+		public const float frameTime = 1 / 32f;
 
 		/// <summary>Set by the host: makes the objects of the named level.</summary>
 		public static Action<string> buildLevel;

@@ -1,0 +1,28 @@
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Starts the game from the splash as the example does, with nothing stored, and plays its typed commands.</summary>
+public abstract class GameTest
+{
+	protected GameTest()
+	{
+		PlayerPrefs.DeleteAll();
+		Time.timeScale = 1;
+		Application.hasQuit = false;
+		Application.platform = RuntimePlatform.LinuxPlayer;
+		Game.Start();
+	}
+
+	protected static void Play(params string[] commands)
+	{
+		foreach (string command in commands)
+			Game.Do(command);
+	}
+
+	protected static GameObject Find(string name) => GameObject.Find(name);
+	protected static string Picture(string name) => Find(name).GetComponent<GUITexture>().texture.name;
+	protected static string Text(string name) => Find(name).GetComponent<GUIText>().text;
+	protected static string Shirt(string name) => Find(name).GetComponent<Renderer>().materials[1].mainTexture.name;
+}
