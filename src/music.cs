@@ -18,4 +18,8 @@ public virtual void musiconoff () {
       GetComponent<AudioSource>().Stop();
 		 
 }
+
+public virtual void pauseMusic () {
+	GetComponent<AudioSource>().Pause();
+}
 }
