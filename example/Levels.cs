@@ -262,6 +262,7 @@ public static class Levels
 		}
 		GameObject window = Make("pause_window", null, false);
 		GameObject ad = Make("airpush");
+		ad.AddComponent<AdWall>();
 		PauseButton("btn_pause", statuss.Pause, null, window);
 		PauseButton("btn_resume", statuss.Resume, window, window);
 		PauseButton("btn_mainmenu", statuss.Mainmenu, window, window).airpushObj = ad;
