@@ -11,6 +11,7 @@ public class deactivate : MonoBehaviour {
 public virtual void Update () {
 	if (Input.GetKeyDown(KeyCode.Escape))
 	{
+		mainMenu.active = true;
 		GameObject.Find("abtn_hellp").SendMessage("reset");
 		gameObject.active = false;
 		
