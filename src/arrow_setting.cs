@@ -74,14 +74,13 @@ public class arrow_setting : MonoBehaviour {
 		if(IsMobile() == false)
 		{
 			GetComponent<GUITexture>().texture = selectr_texture;
+			play_btn_sound();
 		}
 	}
 	
 	public new void  OnMouseExit (){
 		if(IsMobile() == false){
 			GetComponent<GUITexture>().texture = normal_texture;
-			
-				play_btn_sound();
 		}
 	}
 	
