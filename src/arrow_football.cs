@@ -56,7 +56,7 @@ public class arrow_football : MonoBehaviour {
 	
 	
 	
-	public new void  Start (){
+	public void Start (){
 		bool abc = true;
 		cylnder_player = GameObject.Find("model_player");
 		cylnder_oplayer = GameObject.Find("model_opponent");
@@ -102,7 +102,7 @@ public class arrow_football : MonoBehaviour {
 	
 	
 	
-	public new void  Update (){
+	public void Update (){
 	
 		
 		if(Input.touchCount > 0){
@@ -181,7 +181,7 @@ public class arrow_football : MonoBehaviour {
 		opoPlayer.materials[1].mainTexture = shirtTex[tex];
 	}
 	
-	public new void  OnMouseEnter (){
+	public void OnMouseEnter (){
 		
 		if(IsMobile() == false)
 		{
@@ -190,13 +190,13 @@ public class arrow_football : MonoBehaviour {
 		}
 	}
 	
-	public new void  OnMouseExit (){
+	public void OnMouseExit (){
 		
 		if(IsMobile() == false)
 			GetComponent<GUITexture>().texture = normal_texture;
 	}
 	
-	public new void  OnMouseUp (){
+	public void OnMouseUp (){
 		if(IsMobile() == false)
 			ActionUp();
 	}

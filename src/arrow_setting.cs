@@ -29,7 +29,7 @@ public class arrow_setting : MonoBehaviour {
 	public GUITexture gui_texture;
 	private int abc;
 	
-	public new void  Start (){
+	public void Start (){
 		defaults();
 	
 	}
@@ -39,7 +39,7 @@ public class arrow_setting : MonoBehaviour {
 			GetComponent<AudioSource>().PlayOneShot(btn_sound);
 	}
 	
-	public new void  Update (){
+	public void Update (){
 	
 	
 			if(Input.touchCount > 0){
@@ -70,7 +70,7 @@ public class arrow_setting : MonoBehaviour {
 	}
 	
 	
-	public new void  OnMouseEnter (){
+	public void OnMouseEnter (){
 		if(IsMobile() == false)
 		{
 			GetComponent<GUITexture>().texture = selectr_texture;
@@ -78,13 +78,13 @@ public class arrow_setting : MonoBehaviour {
 		}
 	}
 	
-	public new void  OnMouseExit (){
+	public void OnMouseExit (){
 		if(IsMobile() == false){
 			GetComponent<GUITexture>().texture = normal_texture;
 		}
 	}
 	
-	public new void  OnMouseUp (){
+	public void OnMouseUp (){
 		if(IsMobile() == false)
 			ActionUp();
 	}

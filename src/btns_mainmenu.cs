@@ -22,24 +22,24 @@ public class btns_mainmenu : MonoBehaviour
 	public GameObject shop_window;
 	
 	
-	public new void  OnMouseEnter (){	
+	public void OnMouseEnter (){	
 		if(PlayerPrefs.GetInt("sound") == 1)
 			GetComponent<AudioSource>().PlayOneShot(ButtonClickSound);
 		if(IsMobile() == false)
 			btns_gui.GetComponent<GUITexture>().texture = btns_texture[1];
 	}
 
-	public new void  OnMouseExit (){
+	public void OnMouseExit (){
 		if(IsMobile() == false)
 			btns_gui.GetComponent<GUITexture>().texture = btns_texture[0];
 	}
 	
-	public new void  OnMouseUp (){
+	public void OnMouseUp (){
 		if(IsMobile() == false)
 			btns_action();
 	}
 	
-	public new void  Start (){
+	public void Start (){
 		// On the first launch the stored marker is 0, so sound is switched on once and never reset
 		// on later runs.
 		if(PlayerPrefs.GetInt("is_first_time_game_star") == 0)
@@ -72,7 +72,7 @@ public class btns_mainmenu : MonoBehaviour
 	}
 
 	
-	public new void  Update (){
+	public void Update (){
 	
 		if(Input.touchCount > 0){
 			for(var i = 0; i < Input.touchCount; i++){
