@@ -57,7 +57,6 @@ public class arrow_football : MonoBehaviour {
 	
 	
 	public void Start (){
-		bool abc = true;
 		cylnder_player = GameObject.Find("model_player");
 		cylnder_oplayer = GameObject.Find("model_opponent");
 		model_player = GameObject.Find("ch_player");
@@ -72,9 +71,9 @@ public class arrow_football : MonoBehaviour {
 		gui_country_oplayer.text = text_country[flag_oplayer_no];
 		gui_country_player.text = text_country[flag_player_no];
 		
-		// Holds when is_tounament is true; then only the player's shirt is applied, and the
+		// In a tournament only the player's shirt is applied, and the
 		// opponent index is overwritten after its country text was already shown.
-		if(is_tounament == abc)
+		if(is_tounament)
 		{
 			changePlayerTexture(flag_player_no);
 			flag_oplayer_no = 20;

@@ -44,8 +44,6 @@ public virtual void winner () {
 }
 
 public virtual void manage_window () {
-	bool sda = true;
-
 	if(PlayerPrefs.GetInt("is_Quickmatch")	== 1){
 	gameover_window.active = true;
 	replay_btn.active = true;
@@ -53,7 +51,7 @@ public virtual void manage_window () {
 	}
 	
 	else
-		if(is_player_winer == sda)
+		if(is_player_winer)
 		{
 			if(PlayerPrefs.GetInt ("tounament_status") <= 2)
 			{
