@@ -263,10 +263,10 @@ public static class Levels
 		GameObject window = Make("pause_window", null, false);
 		GameObject ad = Make("airpush");
 		ad.AddComponent<AdWall>();
-		PauseButton("btn_pause", statuss.Pause, null, window);
-		PauseButton("btn_resume", statuss.Resume, window, window);
-		PauseButton("btn_mainmenu", statuss.Mainmenu, window, window).airpushObj = ad;
-		PauseButton("btn_next_half", statuss.Next_half, window, window);
+		PauseButton("btn_pause", PauseStatus.Pause, null, window);
+		PauseButton("btn_resume", PauseStatus.Resume, window, window);
+		PauseButton("btn_mainmenu", PauseStatus.Mainmenu, window, window).airpushObj = ad;
+		PauseButton("btn_next_half", PauseStatus.Next_half, window, window);
 		GameObject over = Make("gameover", null, false);
 		next_haf result = Make("result").AddComponent<next_haf>();
 		result.flag_player = Picture("result_flag_player", over);
@@ -275,8 +275,8 @@ public static class Levels
 		result.name_flag = teams;
 		result.text_status = Text("result_text", over);
 		result.gameover_window = over;
-		result.next_btn = PauseButton("btn_next", statuss.Next, over, over).gameObject;
-		result.replay_btn = PauseButton("btn_replay", statuss.Replay, over, over).gameObject;
+		result.next_btn = PauseButton("btn_next", PauseStatus.Next, over, over).gameObject;
+		result.replay_btn = PauseButton("btn_replay", PauseStatus.Replay, over, over).gameObject;
 		result.winSound = Make("win_sound").AddComponent<AudioSource>();
 		result.lose_wid = Make("lose_sound").AddComponent<AudioSource>();
 		GameObject kickoff = Make("kickoff");
@@ -284,7 +284,7 @@ public static class Levels
 		kickoff.AddComponent<TimedObjectDestructor>().detachChildren = true;
 	}
 
-	static pause PauseButton(string name, statuss btn, GameObject parent, GameObject window)
+	static pause PauseButton(string name, PauseStatus btn, GameObject parent, GameObject window)
 	{
 		GameObject go = Button(name, parent);
 		pause script = go.AddComponent<pause>();

@@ -9,7 +9,7 @@ public class pause : MonoBehaviour {
 	
 	public AudioSource btn_sound;
 	
-	public statuss btn = statuss.Resume ;	
+	public PauseStatus btn = PauseStatus.Resume ;	
 
 	public GameObject window_owned;	
 	public GameObject excpObj;
@@ -49,11 +49,11 @@ public class pause : MonoBehaviour {
 public IEnumerator ActionUp() {
   switch(btn){
   
-  case statuss.Resume:
+  case PauseStatus.Resume:
 				Time.timeScale = 1;
 				window_owned.active = false;
   				break;
-	case statuss.Pause:
+	case PauseStatus.Pause:
 			        if(PlayerPrefs.GetInt("is_game_over")==0){
 							window_owned.active = true;
 							Time.timeScale = 0; 
@@ -61,21 +61,21 @@ public IEnumerator ActionUp() {
 					}
   				break;
 	
-	case statuss.Mainmenu:
+	case PauseStatus.Mainmenu:
 			airpushObj.SendMessage("showWall");
 			Time.timeScale = 1; 
 			yield return new WaitForSeconds (1);
 			PlayerPrefs.SetInt("is_match_start",1);
 			Application.LoadLevel ("mainmenu");
   				break;
-	case statuss.Next:
+	case PauseStatus.Next:
 			Time.timeScale = 1; 
 			yield return new WaitForSeconds (1);
 			PlayerPrefs.SetInt("is_match_start",1);
 			Application.LoadLevel ("tounament_2");
 
   				break;
-	case statuss.Next_half:
+	case PauseStatus.Next_half:
 			Time.timeScale = 1; 
 			yield return new WaitForSeconds (1);
 			PlayerPrefs.SetInt("is_game_over",0);
@@ -88,7 +88,7 @@ public IEnumerator ActionUp() {
 			}
 			
   				break;
-	case statuss.Replay:
+	case PauseStatus.Replay:
 			Time.timeScale = 1; 
 			yield return new WaitForSeconds (1);
 			if(PlayerPrefs.GetInt("is_Quickmatch")==1){

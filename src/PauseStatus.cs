@@ -1,0 +1,4 @@
+using System;
+
+[System.Serializable]
+public enum PauseStatus{ Resume, Pause, Mainmenu , Next, Replay, Next_half }

@@ -1,4 +1,0 @@
-using System;
-
-[System.Serializable]
-public enum statuss{ Resume, Pause, Mainmenu , Next, Replay, Next_half }
